@@ -27,14 +27,15 @@ public class EXDRemovalToolTest : IDisposable
     [Fact]
     public void RemovesOnlyTheNamedFiles()
     {
-        Key("ClassesRoot/typelib/{1}/1.0/0/win32", ("string", @"C:\T\a.exd"));
-        Key("Users/s-1/software", ("string", @"C:\T\B.exd"), ("string", @"C:\T\c.exd"));
-        Create(@"C:\T\a.exd", @"C:\T\B.exd", @"C:\T\c.exd");
+        Key("ClassesRoot/typelib/{1}/1.0/0/win32", ("string", @"C:\T\a.exd"), ("string", @"C:\T\xa.exd"));
+        Key("Users/s-1/software", ("string", @"C:\B.exd"), ("string", @"C:\T\c.exd"));
+        Create(@"C:\T\a.exd", @"C:\T\xa.exd", @"C:\B.exd", @"C:\T\c.exd");
 
         Run("a.exd b.EXD");
 
         Assert.False(Exists(@"C:\T\a.exd"));
-        Assert.False(Exists(@"C:\T\B.exd"));
+        Assert.False(Exists(@"C:\B.exd"));
+        Assert.True(Exists(@"C:\T\xa.exd"));
         Assert.True(Exists(@"C:\T\c.exd"));
     }
 

@@ -28,8 +28,8 @@ namespace EXDRemovalTool
                     filter = filter.Substring(1);
                     if (args.Length > 1)
                         filter = "(" + filter + ")";
-                    // For "a.exd b.exd" the pattern is ^[a-zA-Z]:\\.*\\*((a\.exd)|(b\.exd))$.
-                    pattern = @"^[a-zA-Z]:\\.*\\*" + filter + "$";
+                    // For "a.exd b.exd" the pattern is ^[a-zA-Z]:\\(.*\\)?((a\.exd)|(b\.exd))$.
+                    pattern = @"^[a-zA-Z]:\\(.*\\)?" + filter + "$";
                 }
 
                 Console.WriteLine($"Search pattern {pattern}");
@@ -40,7 +40,8 @@ namespace EXDRemovalTool
                     // HKEY_USERS are searched.
                     var classesRoot = Registry.ClassesRoot.OpenSubKey("TypeLib", false);
                     Console.WriteLine($"Searching {classesRoot.Name}");
-                    RegistrySearcher.Search(Registry.ClassesRoot.OpenSubKey("TypeLib", false), pattern, matches);
+                    RegistrySearcher.Search(classesRoot, pattern, matches);
+                    classesRoot.Close();
                     Console.WriteLine($"Searching {Registry.Users.Name}");
                     RegistrySearcher.Search(Registry.Users, pattern, matches);
                     Console.WriteLine($"{matches.Count} matches found");

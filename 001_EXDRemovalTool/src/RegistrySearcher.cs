@@ -44,8 +44,8 @@ namespace EXDRemovalTool
                 {
                     try
                     {
-                        child = root.OpenSubKey(childName);
-                        Search(child, pattern, matches);
+                        using (child = root.OpenSubKey(childName))
+                            Search(child, pattern, matches);
                     }
                     catch (Exception e)
                     {

@@ -20,11 +20,13 @@ namespace VeldaVel
         {
             try
             {
-                // ZipFile is never disposed here; Save writes the archive, and a failure in
-                // AddDirectory or Save lands in the catch below.
-                ZipFile zip = new ZipFile();
-                zip.AddDirectory(sourceDirectory, targetDirectory); // addds all folders/files and subfolfers
-                zip.Save(zipFileName); // save the zip
+                // The ZipFile is disposed even when it fails; Save writes the archive, and a failure
+                // in AddDirectory or Save lands in the catch below.
+                using (ZipFile zip = new ZipFile())
+                {
+                    zip.AddDirectory(sourceDirectory, targetDirectory); // addds all folders/files and subfolfers
+                    zip.Save(zipFileName); // save the zip
+                }
             }
             catch
             {
