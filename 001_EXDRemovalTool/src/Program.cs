@@ -38,10 +38,10 @@ namespace EXDRemovalTool
                 {
                     // Only TypeLib under HKEY_CLASSES_ROOT and all loaded user hives under
                     // HKEY_USERS are searched.
-                    var classesRoot = Registry.ClassesRoot.OpenSubKey("TypeLib", false);
-                    Console.WriteLine($"Searching {classesRoot.Name}");
-                    RegistrySearcher.Search(classesRoot, pattern, matches);
-                    classesRoot.Close();
+                    var typeLib = Registry.ClassesRoot.OpenSubKey("TypeLib", false);
+                    Console.WriteLine($"Searching {typeLib.Name}");
+                    RegistrySearcher.Search(typeLib, pattern, matches);
+                    typeLib.Close();
                     Console.WriteLine($"Searching {Registry.Users.Name}");
                     RegistrySearcher.Search(Registry.Users, pattern, matches);
                     Console.WriteLine($"{matches.Count} matches found");
