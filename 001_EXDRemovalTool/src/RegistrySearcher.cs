@@ -35,7 +35,6 @@ namespace EXDRemovalTool
             {
 
             }
-            RegistryKey child;
             // Failures are swallowed per level, so an unreadable subkey skips only that branch and
             // the walk goes on.
             try
@@ -44,7 +43,7 @@ namespace EXDRemovalTool
                 {
                     try
                     {
-                        using (child = root.OpenSubKey(childName))
+                        using (var child = root.OpenSubKey(childName))
                             Search(child, pattern, matches);
                     }
                     catch (Exception e)
